@@ -1,0 +1,10 @@
+using MigraDoc.DocumentObjectModel;
+
+namespace ReportGenerator.Style {
+    /// <summary>
+    /// Applies styles to a document before content is added.
+    /// </summary>
+    internal interface IReportStyle {
+        void ApplyStyles(Document document);
+    }
+}
