@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using ReportGenerator.ContentFormatters;
 using ReportGenerator.PageFormatters;
 using ReportGenerator.ReportDefinition;
@@ -64,9 +64,8 @@ namespace ReportGenerator {
         /// </summary>
         public Stream RenderPdfToStream() {
             var stream = new MemoryStream();
-            var documentRend = new MigraDoc.Rendering.PdfDocumentRenderer(
-                unicode: true,
-                embedding: PdfSharp.Pdf.PdfFontEmbedding.Default) {
+            var documentRend = new MigraDocCore.Rendering.PdfDocumentRenderer(
+                unicode: true) {
 
                 Document = Document
             };
@@ -92,7 +91,7 @@ namespace ReportGenerator {
             AddHeaderFooterImageIfAny(reportHeaderFooter, headerFooter);
 
             Paragraph headerParagraph = headerFooter.AddParagraph();
-            headerParagraph.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+            headerParagraph.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
             // KeepWithNext and KeepTogether stop this paragraph from being split across a page
             // break.
             headerParagraph.Format.KeepWithNext = true;

@@ -1,8 +1,8 @@
 using System;
 using System.IO;
-using MigraDoc.Rendering;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
 using ReportGenerator.ReportDefinition;
 
 namespace ReportGenerator {
@@ -85,12 +85,12 @@ namespace ReportGenerator {
                     PdfPage page = outputDocument.AddPage();
                     XGraphics graph = XGraphics.FromPdfPage(page);
 
-                    graph.DrawImage(template, new System.Drawing.Point());
+                    graph.DrawImage(template, new XPoint());
 
                     // PageIndex must be set before drawing so that output page idx shows report
                     // page idx.
                     documentForm.PageIndex = idx;
-                    graph.DrawImage(documentForm, new System.Drawing.Point());
+                    graph.DrawImage(documentForm, new XPoint());
                 }
                 outputDocument.Save(outputStream, false);
             }

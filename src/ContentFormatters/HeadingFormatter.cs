@@ -1,7 +1,7 @@
 using ReportGenerator.ContentFormatters;
 using ReportGenerator.ReportDefinition.ReportItems;
 using ReportGenerator.Utils;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using System;
 
 namespace ReportGenerator.ContentFormatters

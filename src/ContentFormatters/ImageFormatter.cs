@@ -1,15 +1,26 @@
 using ReportGenerator.Attributes;
 using ReportGenerator.ReportDefinition.ReportItems;
 using ReportGenerator.Utils;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes;
+using PdfSharpCore.Utils;
+using SixLabors.ImageSharp.PixelFormats;
 using System;
 
 namespace ReportGenerator.ContentFormatters
 {
     class ImageFormatter : ContentFormatterBase
     {
+        /// <summary>
+        /// The port loads image files through ImageSource, which needs an implementation set once.
+        /// </summary>
+        static ImageFormatter()
+        {
+            ImageSource.ImageSourceImpl ??= new ImageSharpImageSource<Rgba32>();
+        }
+
         /// <summary>
         /// A size given only in one dimension keeps the picture's proportions; with both given it
         /// is stretched to fit.
@@ -25,7 +36,7 @@ namespace ReportGenerator.ContentFormatters
                 throw new ArgumentNullException(nameof(reportImage));
             }
 
-            Image image = section.AddImage(reportImage.Filename);
+            Image image = section.AddImage(ImageSource.FromFile(reportImage.Filename));
 
             if (reportImage.HeightCm.HasValue)
             {
@@ -65,7 +76,7 @@ namespace ReportGenerator.ContentFormatters
                 throw new ArgumentException("Value cannot be null or empty.", nameof(filename));
             }
 
-            Image image = headerFooter.AddImage(filename);
+            Image image = headerFooter.AddImage(ImageSource.FromFile(filename));
             image.Height = imgHeight;
             image.Left = imgPosition;
             image.LockAspectRatio = true;
@@ -91,9 +102,9 @@ namespace ReportGenerator.ContentFormatters
             
             cell.Format.SpaceBefore = new Unit(1, UnitType.Millimeter);
             cell.Format.SpaceAfter = new Unit(1, UnitType.Millimeter);
-            cell.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
-            Image image = cell.AddParagraph().AddImage(filename);
+            cell.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            Image image = cell.AddParagraph().AddImage(ImageSource.FromFile(filename));
             // Only sizes explicitly set on the attribute are applied; unset ones keep the
             // picture's own size.
             if (attr.GetWidthCm().HasValue)

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 namespace ReportGenerator.ContentFormatters
 {
@@ -14,7 +14,7 @@ namespace ReportGenerator.ContentFormatters
     /// </summary>
     class NameValuePairTableFormatter : TableFormatter
     {
-        public void AddNameValuePairTable(INameValuePairTable reportTable, MigraDoc.DocumentObjectModel.Section section)
+        public void AddNameValuePairTable(INameValuePairTable reportTable, MigraDocCore.DocumentObjectModel.Section section)
         {
             if (reportTable == null)
             {

@@ -1,7 +1,7 @@
 using ReportGenerator.ReportDefinition.ReportItems;
 using ReportGenerator.Utils;
 using System;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 
 namespace ReportGenerator.ContentFormatters
 {

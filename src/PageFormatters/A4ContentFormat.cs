@@ -1,7 +1,7 @@
 using ReportGenerator.PageFormatters;
-using MigraDoc.DocumentObjectModel;
-using PdfSharp;
-using PdfSharp.Drawing;
+using MigraDocCore.DocumentObjectModel;
+using PdfSharpCore;
+using PdfSharpCore.Drawing;
 using System;
 
 namespace ReportGenerator.PageFormatters
@@ -20,7 +20,7 @@ namespace ReportGenerator.PageFormatters
 
             Section section = document.AddSection();
 
-            section.PageSetup.PageFormat = MigraDoc.DocumentObjectModel.PageFormat.A4;
+            section.PageSetup.PageFormat = MigraDocCore.DocumentObjectModel.PageFormat.A4;
             section.PageSetup.BottomMargin = new Unit(pageMargin.BottomCm, UnitType.Centimeter);
             section.PageSetup.TopMargin = new Unit(pageMargin.TopCm, UnitType.Centimeter);
             section.PageSetup.LeftMargin = new Unit(pageMargin.LeftCm, UnitType.Centimeter);

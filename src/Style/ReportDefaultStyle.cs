@@ -1,5 +1,5 @@
 using System;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 
 namespace ReportGenerator.Style {
     /// <summary>
@@ -20,7 +20,7 @@ namespace ReportGenerator.Style {
                 throw new ArgumentNullException("document");
             }
 
-            MigraDoc.DocumentObjectModel.Style style = document.Styles[Normal];
+            MigraDocCore.DocumentObjectModel.Style style = document.Styles[Normal];
             style.Font.Name = "Arial";
             style.Font.Size = _preferences.FontSize;
 

@@ -1,6 +1,6 @@
 using System;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
 using ReportGenerator.ContentFormatters;
 
 namespace ReportGenerator.Utils {
