@@ -13,7 +13,7 @@ using ReportGenerator.Utils;
 namespace ReportGenerator {
     /// <summary>
     /// Builds the whole MigraDoc document in the constructor, so the document is complete before
-    /// any rendering call and every render works from that same document.
+    /// any rendering call and every render works from a copy of that same document.
     /// </summary>
     internal class ReportDocumentBuilder {
         internal ReportDocumentBuilder(ReportInfo reportInfo, IReportDocumentDefinition reportDefinition) {
@@ -59,7 +59,7 @@ namespace ReportGenerator {
         }
 
         /// <summary>
-        /// Each call renders the document again into a new MemoryStream. The stream is left
+        /// Each call renders a new copy of the document into a new MemoryStream. The stream is left
         /// positioned after the written data, so callers must seek to 0 before they read it.
         /// </summary>
         public Stream RenderPdfToStream() {
@@ -67,7 +67,7 @@ namespace ReportGenerator {
             var documentRend = new MigraDocCore.Rendering.PdfDocumentRenderer(
                 unicode: true) {
 
-                Document = Document
+                Document = Document.Clone()
             };
             documentRend.RenderDocument();
             // Passing false keeps the stream open, so the caller can read it and must dispose of

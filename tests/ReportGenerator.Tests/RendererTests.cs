@@ -36,7 +36,7 @@ namespace ReportGenerator.Tests {
         }
 
         [Fact]
-        public void SaveToFile_WithTemplate_DrawsTheTemplatesFirstPageUnderEachPage() {
+        public void SaveToFile_WithTemplateAfterASave_DrawsTheTemplatesFirstPageUnderEachPage() {
             var builder = new PdfDocumentBuilder();
             PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(Standard14Font.Helvetica);
             builder.AddPage(PageSize.A4).AddText("FirstSheet", 12, new UglyToad.PdfPig.Core.PdfPoint(50, 30), font);
@@ -45,8 +45,10 @@ namespace ReportGenerator.Tests {
                 ContentItems = { new ReportParagraph("Before", ParagraphAlignment.Left), new ReportPageBreak(), new ReportParagraph("After", ParagraphAlignment.Left) }
             };
             string path = Path.GetTempFileName();
+            var renderer = new ReportRenderer(new ReportInfo(), definition);
+            renderer.SaveToFile(path);
 
-            new ReportRenderer(new ReportInfo(), definition).SaveToFile(path, builder.Build());
+            renderer.SaveToFile(path, builder.Build());
 
             using (PdfDocument pdf = PdfDocument.Open(File.ReadAllBytes(path))) {
                 Assert.Equal(2, pdf.NumberOfPages);
