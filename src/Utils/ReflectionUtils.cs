@@ -36,13 +36,13 @@ namespace ReportGenerator.Utils {
 
         public static string ToDisplayString(this MemberInfo cat) {
             return ToString<System.ComponentModel.DataAnnotations.DisplayAttribute>(cat, a => {
-                return a.GetName();
+                return a.GetName() ?? cat.Name;
             });
         }
 
         public static string ToDisplayString(this Enum cat) {
             return ToString<System.ComponentModel.DataAnnotations.DisplayAttribute>(cat, a => {
-                return a.GetName();
+                return a.GetName() ?? cat.ToString();
             });
         }
 

@@ -63,6 +63,18 @@ namespace ReportGenerator.Tests {
         public string Photo { get; set; }
     }
 
+    public enum Size {
+        [Display(Order = 1)] Large
+    }
+
+    class Part : IReportTableItemsContainer {
+        [Display(Order = 2)]
+        public Size Size { get; set; }
+
+        [Display(Order = 1)]
+        public string Code { get; set; }
+    }
+
     class Unsupported : IReportContentItem {
         public double SpaceAfterCm { get { return 0; } }
     }

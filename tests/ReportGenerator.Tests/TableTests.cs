@@ -60,6 +60,15 @@ namespace ReportGenerator.Tests {
         }
 
         [Fact]
+        public void Captions_FallBackToTheNameWhereDisplayHasNoName() {
+            var table = new ListTable { ColumnSizes = new[] { 1, 1 }, ItemContainerList = new List<IReportTableItemsContainer> { new Part { Code = "X1" } } };
+
+            using (PdfDocument pdf = Caller.Render(table)) {
+                Assert.Equal(new[] { "Goods", "Code", "Size", "X1", "Large" }, pdf.GetPage(1).Words());
+            }
+        }
+
+        [Fact]
         public void ListTable_EmptyListGivesTitleAloneAndColumnCountMustMatch() {
             var empty = new ListTable { ColumnSizes = new[] { 1, 1 }, ItemContainerList = new List<IReportTableItemsContainer>() };
             var mismatched = new ListTable { ColumnSizes = new[] { 1, 1 }, ItemContainerList = new List<IReportTableItemsContainer> { Desk() } };
