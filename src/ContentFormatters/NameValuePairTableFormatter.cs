@@ -93,11 +93,14 @@ namespace ReportGenerator.ContentFormatters
                 Cell cell = table.Rows[rowCount - 1].Cells[0];
                 var imgFormat = new ImageFormatter();
                 var attr = propertyInfo.GetAtribute<ImageAttribute>();
-                // The value is used as a file name; a null value throws here.
-                var filename = propertyInfo.GetValue(itemsContainer).ToString();
+                // The value is used as a file name; with no file name the image row stays empty.
+                var filename = propertyInfo.GetValue(itemsContainer)?.ToString();
                 // Image row spans the full width of the table.
                 cell.MergeRight = colCount - 1;
-                imgFormat.AddFileImage(cell, filename, attr);
+                if (!String.IsNullOrEmpty(filename))
+                {
+                    imgFormat.AddFileImage(cell, filename, attr);
+                }
             }
         }
     }

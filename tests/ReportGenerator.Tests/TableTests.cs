@@ -28,6 +28,10 @@ namespace ReportGenerator.Tests {
                 IPdfImage image = Assert.Single(page.GetImages());
                 Assert.True(image.BoundingBox.Top < weight.BoundingBox.Bottom);
             }
+            using (PdfDocument pdf = Caller.Render(new PairTable { ColumnSizes = new[] { 1, 1 }, ItemsContainer = new Product { Name = "Chair" } })) {
+                Assert.Contains("Chair", pdf.GetPage(1).Words());
+                Assert.Empty(pdf.GetPage(1).GetImages());
+            }
         }
 
         [Theory]
