@@ -76,6 +76,7 @@ namespace ReportGenerator {
             using (Stream stream = docBuilder.RenderPdfToStream())
             using (var paperTemplateStream = new MemoryStream(paperTemplate)) {
                 XPdfForm template = XPdfForm.FromStream(paperTemplateStream);
+                stream.Seek(0, SeekOrigin.Begin);
                 XPdfForm documentForm = XPdfForm.FromStream(stream);
 
                 // The output gets one page per rendered report page. A multi-page template
