@@ -84,7 +84,7 @@ namespace ReportGenerator {
                 int count = documentForm.PageCount;
                 for (int idx = 0; idx < count; ++idx) {
                     PdfPage page = outputDocument.AddPage();
-                    XGraphics graph = XGraphics.FromPdfPage(page);
+                    using XGraphics graph = XGraphics.FromPdfPage(page);
 
                     graph.DrawImage(template, new XPoint());
 
