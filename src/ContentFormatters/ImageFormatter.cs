@@ -48,8 +48,7 @@ namespace ReportGenerator.ContentFormatters
             }
             // Aspect ratio is locked unless both height and width were supplied.
             image.LockAspectRatio = !reportImage.HeightCm.HasValue || !reportImage.WidthCm.HasValue;
-            // The cast assumes the converted alignment values line up with ShapePosition values.
-            image.Left = (ShapePosition)(reportImage.Alignment.ToMigraDoc());
+            image.Left = reportImage.Alignment.ToMigraDoc();
 
             if (!String.IsNullOrEmpty(reportImage.Title))
             {
@@ -116,7 +115,7 @@ namespace ReportGenerator.ContentFormatters
                 image.Height = new Unit(attr.HeightCm, UnitType.Centimeter);
             }
             image.LockAspectRatio = attr.LockAspectRatio;
-            image.Left = (ShapePosition)(attr.Alignment.ToMigraDoc());
+            image.Left = attr.Alignment.ToMigraDoc();
         }
 
         /// <summary>
