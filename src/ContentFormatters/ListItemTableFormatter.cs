@@ -63,9 +63,8 @@ namespace ReportGenerator.ContentFormatters
             }
 
             // Marked as heading so the captions repeat with the title on each page.
-            bool isHeaderRow = true;
             Row row = table.AddRow();
-            row.HeadingFormat = isHeaderRow;
+            row.HeadingFormat = true;
             row.Format.Font.Bold = listItemTable.TitleBold;
             for (int i = 0; i < propertyInfoList.Count; i++)
             {

@@ -21,8 +21,7 @@ namespace ReportGenerator.Utils {
         /// </summary>
         public static IEnumerable<T> GetAtributes<T>(this MemberInfo prov) {
             if (prov == null) return new T[0];
-            var atributes = prov.GetCustomAttributes(typeof(T), true).Cast<T>();
-            return atributes;
+            return prov.GetCustomAttributes(typeof(T), true).Cast<T>();
         }
 
         public static IEnumerable<T> GetAtributes<T>(this Enum enumValue) {
