@@ -7,8 +7,8 @@ using ReportGenerator.Attributes;
 
 namespace ReportGenerator.Utils {
     internal static class ReflectionUtils {
-        public static T GetAtribute<T>(this MemberInfo prov) {
-            return GetAtributes<T>(prov).FirstOrDefault();
+        public static T GetAtribute<T>(this MemberInfo member) {
+            return GetAtributes<T>(member).FirstOrDefault();
         }
 
         public static T GetAtribute<T>(this Enum enumValue) {
@@ -19,9 +19,9 @@ namespace ReportGenerator.Utils {
         /// A null member gives an empty sequence, so the callers of GetAtribute get default(T).
         /// Inherited attributes are included.
         /// </summary>
-        public static IEnumerable<T> GetAtributes<T>(this MemberInfo prov) {
-            if (prov == null) return new T[0];
-            return prov.GetCustomAttributes(typeof(T), true).Cast<T>();
+        public static IEnumerable<T> GetAtributes<T>(this MemberInfo member) {
+            if (member == null) return new T[0];
+            return member.GetCustomAttributes(typeof(T), true).Cast<T>();
         }
 
         public static IEnumerable<T> GetAtributes<T>(this Enum enumValue) {
@@ -33,23 +33,23 @@ namespace ReportGenerator.Utils {
             return GetAtributes<T>(field);
         }
 
-        public static string ToDisplayString(this MemberInfo cat) {
-            return ToString<System.ComponentModel.DataAnnotations.DisplayAttribute>(cat, a => {
-                return a.GetName() ?? cat.Name;
+        public static string ToDisplayString(this MemberInfo member) {
+            return ToString<System.ComponentModel.DataAnnotations.DisplayAttribute>(member, a => {
+                return a.GetName() ?? member.Name;
             });
         }
 
-        public static string ToDisplayString(this Enum cat) {
-            return ToString<System.ComponentModel.DataAnnotations.DisplayAttribute>(cat, a => {
-                return a.GetName() ?? cat.ToString();
+        public static string ToDisplayString(this Enum enumValue) {
+            return ToString<System.ComponentModel.DataAnnotations.DisplayAttribute>(enumValue, a => {
+                return a.GetName() ?? enumValue.ToString();
             });
         }
 
         /// <summary>
         /// A NumberFormatAttribute on the member overrides the default "F2" format.
         /// </summary>
-        public static string ToFormattedString(this MemberInfo cat, object value) {
-            var attr = GetAtribute<NumberFormatAttribute>(cat);
+        public static string ToFormattedString(this MemberInfo member, object value) {
+            var attr = GetAtribute<NumberFormatAttribute>(member);
             if (attr != null) {
                 return StringConversions.ToStringInUi(value, attr.Format);
             }
@@ -60,24 +60,24 @@ namespace ReportGenerator.Utils {
         /// Name fallback order: the attribute text, then the member name. A null member gives an
         /// empty string.
         /// </summary>
-        private static string ToString<T>(this MemberInfo cat, Func<T, string> getStr) where T : Attribute {
-            var attr = GetAtribute<T>(cat);
+        private static string ToString<T>(this MemberInfo member, Func<T, string> getStr) where T : Attribute {
+            var attr = GetAtribute<T>(member);
             if (attr != null) {
                 return getStr(attr);
             }
-            var info = cat as PropertyInfo;
+            var info = member as PropertyInfo;
             if (info != null) {
                 return info.Name;
             }
-            return cat != null ? cat.Name : string.Empty;
+            return member != null ? member.Name : string.Empty;
         }
 
-        private static string ToString<T>(this Enum cat, Func<T, string> getStr) where T : Attribute {
-            var attr = GetAtribute<T>(cat);
+        private static string ToString<T>(this Enum enumValue, Func<T, string> getStr) where T : Attribute {
+            var attr = GetAtribute<T>(enumValue);
             if (attr != null) {
                 return getStr(attr);
             }
-            return cat.ToString();
+            return enumValue.ToString();
         }
 
         public static IReadOnlyList<PropertyInfo> GetPropertyInfoList(this object obj) {

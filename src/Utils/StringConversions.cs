@@ -7,41 +7,41 @@ namespace ReportGenerator.Utils {
         /// </summary>
         private const string StandardNumberFormatInUi = "F2";
 
-        public static string ToStringInUi(this decimal type, string format = StandardNumberFormatInUi) {
+        public static string ToStringInUi(this decimal value, string format = StandardNumberFormatInUi) {
             // Uses the current culture, so the decimal separator follows the thread's locale.
-            return type.ToString(format);
+            return value.ToString(format);
         }
 
-        public static string ToStringInUi(this float type, string format = StandardNumberFormatInUi) {
-            return type.ToString(format);
+        public static string ToStringInUi(this float value, string format = StandardNumberFormatInUi) {
+            return value.ToString(format);
         }
 
-        public static string ToStringInUi(this double type, string format = StandardNumberFormatInUi) {
-            return type.ToString(format);
+        public static string ToStringInUi(this double value, string format = StandardNumberFormatInUi) {
+            return value.ToString(format);
         }
 
         /// <summary>
         /// Dispatches boxed values by type: null becomes "", numbers use the format, enums use
         /// their Display name, and any other type ignores the format.
         /// </summary>
-        public static string ToStringInUi(this object type, string format = StandardNumberFormatInUi) {
-            if (type == null) {
+        public static string ToStringInUi(this object value, string format = StandardNumberFormatInUi) {
+            if (value == null) {
                 return String.Empty;
             }
-            if (type is double) {
-                return ((double)type).ToStringInUi(format);
+            if (value is double) {
+                return ((double)value).ToStringInUi(format);
             }
-            if (type is float) {
-                return ((float)type).ToStringInUi(format);
+            if (value is float) {
+                return ((float)value).ToStringInUi(format);
             }
-            if (type is decimal) {
-                return ((decimal)type).ToStringInUi(format);
+            if (value is decimal) {
+                return ((decimal)value).ToStringInUi(format);
             }
-            var val = type as Enum;
+            var val = value as Enum;
             if (val != null) {
                 return ReflectionUtils.ToDisplayString(val);
             }
-            return type.ToString();
+            return value.ToString();
         }
     }
 }
